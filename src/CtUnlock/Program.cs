@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace CtUnlock
+{
+	internal static class Program
+	{
+		/// <summary>
+		/// Windows Forms requires a single-threaded apartment on the UI thread.
+		/// </summary>
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new Form1());
+		}
+	}
+}

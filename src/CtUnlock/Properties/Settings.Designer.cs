@@ -1,0 +1,14 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+using System.Runtime.CompilerServices;
+
+namespace CtUnlock.Properties
+{
+	[CompilerGenerated]
+	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+	internal sealed class Settings : ApplicationSettingsBase
+	{
+		public static Settings Default => defaultInstance;
+        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+	}
+}
