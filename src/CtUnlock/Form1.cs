@@ -43,6 +43,18 @@ namespace CtUnlock
 		private Button btnReset;
 		private GroupBox groupBox1;
 		private ToolTip toolTip1;
+		private ContextMenuStrip contextMenuStrip1;
+		private ToolStripMenuItem infoToolStripMenuItem;
+		private ToolStripMenuItem calibrateToolStripMenuItem;
+		private ToolStripMenuItem maskToolStripMenuItem;
+		private ToolStripMenuItem setMaskToolStripMenuItem;
+		private ToolStripMenuItem removeMaskToolStripMenuItem;
+		private ToolStripMenuItem checkMaskToolStripMenuItem;
+		private ToolStripMenuItem rawDataToolStripMenuItem;
+		private ToolStripMenuItem rawImageToolStripMenuItem;
+		private ToolStripMenuItem processedImageToolStripMenuItem;
+		private ToolStripMenuItem referenceImageToolStripMenuItem;
+		private ToolStripMenuItem updateFWToolStripMenuItem;
 
 		private void btnInfo_Click(object sender, EventArgs e)
 		{
@@ -228,6 +240,16 @@ namespace CtUnlock
 			this.groupBox1.Enabled = true;
 		}
 
+		private void updateFWToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if (this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
+			{
+				ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
+				toolStripMenuItem.Tag = this.openFileDialog1.FileName;
+				this.btnUpdateFW_Click(toolStripMenuItem, e);
+			}
+		}
+
 		/// <summary>
 		/// A label turns red when it already held a value that differs from the new one. The first
 		/// fill after startup is always black, and a value that becomes empty shows red.
@@ -323,7 +345,7 @@ namespace CtUnlock
 			this.groupBox1.Enabled = false;
 			// Checked relative to the current directory; the window is re-enabled and nothing runs
 			// when the tool is absent.
-			if (!File.Exists("BurnTool\\BurnTool.exe"))
+			if (!File.Exists("BurnTool/BurnTool.exe"))
 			{
 				this.groupBox1.Enabled = true;
 				return;
@@ -331,7 +353,7 @@ namespace CtUnlock
 			string currentDirectory = APP.Location();
 			// Both programs are started by bare file name, so the current directory must be the
 			// BurnTool folder while they run.
-			Directory.SetCurrentDirectory(currentDirectory + "\\BurnTool");
+			Directory.SetCurrentDirectory(currentDirectory + "/BurnTool");
 			// The runtime installer runs first and is awaited, so BurnTool starts only after it
 			// has finished.
 			if (!WdtProbe.C_2008_Redistributable())
@@ -400,8 +422,21 @@ namespace CtUnlock
 			this.btnUnlock = new Button();
 			this.groupBox1 = new GroupBox();
 			this.toolTip1 = new ToolTip(this.components);
+			this.contextMenuStrip1 = new ContextMenuStrip(this.components);
+			this.infoToolStripMenuItem = new ToolStripMenuItem();
+			this.calibrateToolStripMenuItem = new ToolStripMenuItem();
+			this.maskToolStripMenuItem = new ToolStripMenuItem();
+			this.setMaskToolStripMenuItem = new ToolStripMenuItem();
+			this.removeMaskToolStripMenuItem = new ToolStripMenuItem();
+			this.checkMaskToolStripMenuItem = new ToolStripMenuItem();
+			this.rawDataToolStripMenuItem = new ToolStripMenuItem();
+			this.rawImageToolStripMenuItem = new ToolStripMenuItem();
+			this.processedImageToolStripMenuItem = new ToolStripMenuItem();
+			this.referenceImageToolStripMenuItem = new ToolStripMenuItem();
+			this.updateFWToolStripMenuItem = new ToolStripMenuItem();
 			this.statusStrip1.SuspendLayout();
 			this.groupBox1.SuspendLayout();
+			this.contextMenuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			this.label1.AutoSize = true;
 			this.label1.Location = new Point(7, 185);
@@ -556,6 +591,64 @@ namespace CtUnlock
 			this.groupBox1.Size = new Size(290, 152);
 			this.groupBox1.TabIndex = 32;
 			this.groupBox1.TabStop = false;
+			this.contextMenuStrip1.Items.AddRange(new ToolStripItem[]
+			{
+				this.infoToolStripMenuItem,
+				this.calibrateToolStripMenuItem,
+				this.maskToolStripMenuItem,
+				this.rawDataToolStripMenuItem,
+				this.updateFWToolStripMenuItem
+			});
+			this.contextMenuStrip1.Name = "contextMenuStrip1";
+			this.infoToolStripMenuItem.Name = "infoToolStripMenuItem";
+			this.infoToolStripMenuItem.Text = "Info";
+			this.infoToolStripMenuItem.Click += new EventHandler(this.btnInfo_Click);
+			this.calibrateToolStripMenuItem.Name = "calibrateToolStripMenuItem";
+			this.calibrateToolStripMenuItem.Text = "Calibrate";
+			this.calibrateToolStripMenuItem.Click += new EventHandler(this.btnCalibrate_Click);
+			this.maskToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+			{
+				this.setMaskToolStripMenuItem,
+				this.removeMaskToolStripMenuItem,
+				this.checkMaskToolStripMenuItem
+			});
+			this.maskToolStripMenuItem.Name = "maskToolStripMenuItem";
+			this.maskToolStripMenuItem.Text = "Mask";
+			this.setMaskToolStripMenuItem.Name = "setMaskToolStripMenuItem";
+			this.setMaskToolStripMenuItem.Tag = "0";
+			this.setMaskToolStripMenuItem.Text = "Set mask";
+			this.setMaskToolStripMenuItem.Click += new EventHandler(this.btnMask_Click);
+			this.removeMaskToolStripMenuItem.Name = "removeMaskToolStripMenuItem";
+			this.removeMaskToolStripMenuItem.Tag = "1";
+			this.removeMaskToolStripMenuItem.Text = "Remove mask";
+			this.removeMaskToolStripMenuItem.Click += new EventHandler(this.btnMask_Click);
+			this.checkMaskToolStripMenuItem.Name = "checkMaskToolStripMenuItem";
+			this.checkMaskToolStripMenuItem.Tag = "2";
+			this.checkMaskToolStripMenuItem.Text = "Check mask";
+			this.checkMaskToolStripMenuItem.Click += new EventHandler(this.btnMask_Click);
+			this.rawDataToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+			{
+				this.rawImageToolStripMenuItem,
+				this.processedImageToolStripMenuItem,
+				this.referenceImageToolStripMenuItem
+			});
+			this.rawDataToolStripMenuItem.Name = "rawDataToolStripMenuItem";
+			this.rawDataToolStripMenuItem.Text = "Raw data";
+			this.rawImageToolStripMenuItem.Name = "rawImageToolStripMenuItem";
+			this.rawImageToolStripMenuItem.Tag = "0";
+			this.rawImageToolStripMenuItem.Text = "Raw image";
+			this.rawImageToolStripMenuItem.Click += new EventHandler(this.btnRawData_Click);
+			this.processedImageToolStripMenuItem.Name = "processedImageToolStripMenuItem";
+			this.processedImageToolStripMenuItem.Tag = "1";
+			this.processedImageToolStripMenuItem.Text = "Processed image";
+			this.processedImageToolStripMenuItem.Click += new EventHandler(this.btnRawData_Click);
+			this.referenceImageToolStripMenuItem.Name = "referenceImageToolStripMenuItem";
+			this.referenceImageToolStripMenuItem.Tag = "2";
+			this.referenceImageToolStripMenuItem.Text = "Reference image";
+			this.referenceImageToolStripMenuItem.Click += new EventHandler(this.btnRawData_Click);
+			this.updateFWToolStripMenuItem.Name = "updateFWToolStripMenuItem";
+			this.updateFWToolStripMenuItem.Text = "Update FW...";
+			this.updateFWToolStripMenuItem.Click += new EventHandler(this.updateFWToolStripMenuItem_Click);
 			this.AutoScaleDimensions = new SizeF(6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(297, 175);
@@ -580,6 +673,7 @@ namespace CtUnlock
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.lblChip);
 			this.Controls.Add(this.label1);
+			this.ContextMenuStrip = this.contextMenuStrip1;
 			this.FormBorderStyle = FormBorderStyle.Fixed3D;
 			this.Icon = (Icon)resources.GetObject("$this.Icon");
 			this.MaximizeBox = false;
@@ -591,6 +685,7 @@ namespace CtUnlock
 			this.statusStrip1.PerformLayout();
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
+			this.contextMenuStrip1.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

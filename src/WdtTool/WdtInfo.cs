@@ -50,7 +50,7 @@ namespace WdtTool
 		public static WdtInfo Get_wdt_Info(string VID, string PID)
 		{
 			WdtInfo wdt = new WdtInfo();
-			bool flag = !File.Exists("wdt\\wdt_ct.exe");
+			bool flag = !File.Exists("wdt/wdt_ct.exe");
 			WdtInfo result;
 			if (flag)
 			{
@@ -59,7 +59,7 @@ namespace WdtTool
 			else
 			{
 				string text = APP.Location();
-				Directory.SetCurrentDirectory(text + "\\wdt");
+				Directory.SetCurrentDirectory(text + "/wdt");
 				// Tries interfaces 1 through 4 and stops at the first whose Vendor_ID and
 				// Product_ID match the arguments exactly, including case.
 				for (int i = 1; i < 5; i++)

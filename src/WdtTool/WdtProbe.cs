@@ -391,7 +391,7 @@ namespace WdtTool
 			this.Result = (this.Output = "");
 			// The existence check uses a path relative to the current directory, not to
 			// APP.Location().
-			bool flag = !File.Exists("wdt\\wdt_ct.exe");
+			bool flag = !File.Exists("wdt/wdt_ct.exe");
 			string result;
 			if (flag)
 			{
@@ -402,7 +402,7 @@ namespace WdtTool
 				string text = APP.Location();
 				// The utility is started by bare file name, so the working directory must be its
 				// folder. The previous directory is restored after exit.
-				Directory.SetCurrentDirectory(text + "\\wdt");
+				Directory.SetCurrentDirectory(text + "/wdt");
 				Thread.Sleep(1000);
 				System.Diagnostics.Process process = new System.Diagnostics.Process
 				{
