@@ -135,7 +135,7 @@ namespace CtUnlock
 		{
 			this.Text = APP.FileTitle();
 			this.lblCoolTouch.Text = "CoolTouch : " + WdtProbe.CoolTouchVersion();
-			Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+			Directory.SetCurrentDirectory(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location));
 			WdtProbe wdt = new WdtProbe();
 			this.UpdateInfo(wdt);
 			// Unlock is offered only when a vendor was read and CoolTouch is not installed;
@@ -354,28 +354,36 @@ namespace CtUnlock
 			// Both programs are started by bare file name, so the current directory must be the
 			// BurnTool folder while they run.
 			Directory.SetCurrentDirectory(currentDirectory + "/BurnTool");
-			// The runtime installer runs first and is awaited, so BurnTool starts only after it
-			// has finished.
-			if (!WdtProbe.C_2008_Redistributable())
+			try
 			{
-				Process process = new Process();
-				process.StartInfo.FileName = "vc2008_redist_x86.exe";
-				process.StartInfo.Arguments = "/q";
-				process.Start();
-				process.WaitForExit();
-				Thread.Sleep(1000);
+				// The runtime installer runs first and is awaited, so BurnTool starts only after it
+				// has finished.
+				if (!WdtProbe.C_2008_Redistributable())
+				{
+					Process process = new Process();
+					process.StartInfo.FileName = "vc2008_redist_x86.exe";
+					process.StartInfo.Arguments = "/q";
+					process.Start();
+					process.WaitForExit();
+					process.Dispose();
+					Thread.Sleep(1000);
+				}
+				Process process2 = new Process();
+				process2.StartInfo.FileName = "BurnTool.exe";
+				process2.Start();
+				// Blocks the UI thread until the flashing tool exits.
+				process2.WaitForExit();
+				process2.Dispose();
 			}
-			Process process2 = new Process();
-			process2.StartInfo.FileName = "BurnTool.exe";
-			process2.Start();
-			// Blocks the UI thread until the flashing tool exits.
-			process2.WaitForExit();
-			// Restored so later relative lookups such as debug.ini resolve from the application
-			// folder again.
-			Directory.SetCurrentDirectory(currentDirectory);
+			finally
+			{
+				// Restored so later relative lookups such as debug.ini resolve from the application
+				// folder again, and the window is enabled again, also when a program fails to start.
+				Directory.SetCurrentDirectory(currentDirectory);
+				this.groupBox1.Enabled = true;
+			}
 			WdtProbe wdt = new WdtProbe();
 			this.UpdateInfo(wdt);
-			this.groupBox1.Enabled = true;
 		}
 
 		public Form1()

@@ -143,8 +143,10 @@ namespace WdtTool
 
 		public static bool IsEBN()
 		{
-			// Matches only the first three characters of the BIOS version against a fixed list.
-			string a = APP.BIOSVersion().Substring(0, 3);
+			// Matches only the first three characters of the BIOS version against a fixed list; a
+			// shorter or empty version matches none.
+			string text = APP.BIOSVersion();
+			string a = text.Substring(0, Math.Min(3, text.Length));
 			switch (a)
 			{
 			case "X72":
@@ -184,7 +186,10 @@ namespace WdtTool
 				catch
 				{
 				}
+				managementObject.Dispose();
 			}
+			instances.Dispose();
+			managementClass.Dispose();
 			return result;
 		}
 	}

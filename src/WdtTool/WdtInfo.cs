@@ -64,6 +64,7 @@ namespace WdtTool
 				// Product_ID match the arguments exactly, including case.
 				for (int i = 1; i < 5; i++)
 				{
+					wdt = new WdtInfo();
 					string arguments = "-i " + i + " -s";
 					Process process = new Process();
 					process.StartInfo.UseShellExecute = false;
@@ -73,13 +74,12 @@ namespace WdtTool
 					process.StartInfo.FileName = "wdt_ct.exe";
 					process.StartInfo.Arguments = arguments;
 					process.Start();
-					// Release is seeded with the whole output, so it keeps that text unless a
-					// Release_number line overwrites it.
-					wdt.Output = (wdt.Release = process.StandardOutput.ReadToEnd());
+					process.BeginErrorReadLine();
+					wdt.Output = process.StandardOutput.ReadToEnd();
 					process.WaitForExit();
-					// The same instance is reused across interfaces, and fields are only ever
-					// overwritten. A later interface with no output keeps the previous one's
-					// values.
+					process.Dispose();
+					// Each interface is parsed into a fresh instance, so no field carries over from
+					// the previous one.
 					bool flag2 = wdt.Output != "";
 					if (flag2)
 					{
@@ -157,8 +157,6 @@ namespace WdtTool
 							wdt.Vendor = "ATT";
 						}
 					}
-					// If nothing matches, the instance is returned holding the last parsed
-					// interface's data, not empty fields.
 					bool flag14 = wdt.VID == VID && wdt.PID == PID;
 					if (flag14)
 					{
@@ -167,7 +165,8 @@ namespace WdtTool
 					}
 				}
 				Directory.SetCurrentDirectory(text);
-				result = wdt;
+				// If nothing matches, the fields are empty.
+				result = new WdtInfo();
 			}
 			return result;
 		}

@@ -417,10 +417,12 @@ namespace WdtTool
 					}
 				};
 				process.Start();
-				// Stdout is read to the end before WaitForExit so the child cannot block on a full
-				// pipe. Stderr is redirected but never read.
+				// Stdout is read to the end before WaitForExit and stderr is drained in the
+				// background, so the child cannot block on a full pipe. Stderr is not kept.
+				process.BeginErrorReadLine();
 				this.Output = process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
+				process.Dispose();
 				Directory.SetCurrentDirectory(text);
 				result = this.Output;
 			}
@@ -480,10 +482,12 @@ namespace WdtTool
 			List<string> list = new List<string>();
 			try
 			{
-				global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName);
-				foreach (string item in registryKey.GetSubKeyNames())
+				using (global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName))
 				{
-					list.Add(item);
+					foreach (string item in registryKey.GetSubKeyNames())
+					{
+						list.Add(item);
+					}
 				}
 			}
 			catch
@@ -497,10 +501,12 @@ namespace WdtTool
 			List<string> list = new List<string>();
 			try
 			{
-				global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName);
-				foreach (string item in registryKey.GetValueNames())
+				using (global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName))
 				{
-					list.Add(item);
+					foreach (string item in registryKey.GetValueNames())
+					{
+						list.Add(item);
+					}
 				}
 			}
 			catch
@@ -517,8 +523,10 @@ namespace WdtTool
 			string result = "";
 			try
 			{
-				global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName);
-				result = registryKey.GetValue(ValueName).ToString();
+				using (global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName))
+				{
+					result = registryKey.GetValue(ValueName).ToString();
+				}
 			}
 			catch
 			{
