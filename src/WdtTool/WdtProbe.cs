@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
+using Microsoft.Win32;
 
 namespace WdtTool
 {
@@ -404,7 +405,7 @@ namespace WdtTool
 				// folder. The previous directory is restored after exit.
 				Directory.SetCurrentDirectory(text + "/wdt");
 				Thread.Sleep(1000);
-				System.Diagnostics.Process process = new System.Diagnostics.Process
+				Process process = new Process
 				{
 					StartInfo = 
 					{
@@ -482,7 +483,7 @@ namespace WdtTool
 			List<string> list = new List<string>();
 			try
 			{
-				using (global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName))
+				using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(KeyName))
 				{
 					foreach (string item in registryKey.GetSubKeyNames())
 					{
@@ -501,7 +502,7 @@ namespace WdtTool
 			List<string> list = new List<string>();
 			try
 			{
-				using (global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName))
+				using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(KeyName))
 				{
 					foreach (string item in registryKey.GetValueNames())
 					{
@@ -523,7 +524,7 @@ namespace WdtTool
 			string result = "";
 			try
 			{
-				using (global::Microsoft.Win32.RegistryKey registryKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyName))
+				using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(KeyName))
 				{
 					result = registryKey.GetValue(ValueName).ToString();
 				}
