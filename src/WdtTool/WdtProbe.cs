@@ -181,12 +181,11 @@ namespace WdtTool
 
 		public void SetMask(WdtProbe.MaskMode mode)
 		{
-			WdtProbe.MaskMode maskMode = mode;
-			if (maskMode != WdtProbe.MaskMode.SetMask)
+			if (mode != WdtProbe.MaskMode.SetMask)
 			{
-				if (maskMode != WdtProbe.MaskMode.RemoveMask)
+				if (mode != WdtProbe.MaskMode.RemoveMask)
 				{
-					if (maskMode == WdtProbe.MaskMode.CheckMask)
+					if (mode == WdtProbe.MaskMode.CheckMask)
 					{
 						this.ExecWdt("-m 2");
 					}
@@ -284,14 +283,13 @@ namespace WdtTool
 		{
 			// The extremes start inverted, so any parsed value replaces them. If no CD line
 			// precedes the Average line, the reported Min and Max are these sentinels.
-			long num = -9223372036854775808L;
-			long num2 = 9223372036854775807L;
-			WdtProbe.RawDataType rawDataType = type;
-			if (rawDataType != WdtProbe.RawDataType.Active)
+			long max = long.MinValue;
+			long min = long.MaxValue;
+			if (type != WdtProbe.RawDataType.Active)
 			{
-				if (rawDataType != WdtProbe.RawDataType.Processed)
+				if (type != WdtProbe.RawDataType.Processed)
 				{
-					if (rawDataType == WdtProbe.RawDataType.Reference)
+					if (type == WdtProbe.RawDataType.Reference)
 					{
 						this.ExecWdt("-a 2");
 						this.Result = "#Reference Image\n\n";
@@ -322,7 +320,7 @@ namespace WdtTool
 					{
 						// Min and Max are written when the Average line is reached. Only CD rows
 						// that appear before it count toward them.
-						this.Result = this.Result + "Min: " + num2 + ", Max: " + num + "\n";
+						this.Result = this.Result + "Min: " + min + ", Max: " + max + "\n";
 						this.Result += text.Replace(",", ": ");
 					}
 					bool flag3 = text.IndexOf("X1:") >= 0;
@@ -351,24 +349,24 @@ namespace WdtTool
 					if (flag7)
 					{
 						string text2 = text.Replace("\r", "");
-						string[] array2 = text2.Split(new char[]
+						string[] cells = text2.Split(new char[]
 						{
 							','
 						});
-						foreach (string text3 in array2)
+						foreach (string cell in cells)
 						{
 							try
 							{
-								long num3 = Convert.ToInt64(text3);
-								bool flag8 = num3 > num;
+								long value = Convert.ToInt64(cell);
+								bool flag8 = value > max;
 								if (flag8)
 								{
-									num = num3;
+									max = value;
 								}
-								bool flag9 = num3 < num2;
+								bool flag9 = value < min;
 								if (flag9)
 								{
-									num2 = num3;
+									min = value;
 								}
 							}
 							catch
