@@ -223,7 +223,7 @@ namespace CtUnlock
 			}
 			this.groupBox1.Enabled = false;
 			ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
-			string iD = toolStripMenuItem.Tag.ToString();
+			string file = toolStripMenuItem.Tag.ToString();
 			WdtProbe wdt = new WdtProbe();
 			if (wdt.Vendor_ID == "")
 			{
@@ -231,7 +231,7 @@ namespace CtUnlock
 			}
 			else
 			{
-				wdt.UpdateFW(iD);
+				wdt.UpdateFW(file);
 				// A new probe re-reads the controller after flashing, and UpdateInfo marks in red
 				// whatever the update changed.
 				WdtProbe wdt2 = new WdtProbe();

@@ -145,9 +145,9 @@ namespace WdtTool
 		{
 			// Matches only the first three characters of the BIOS version against a fixed list; a
 			// shorter or empty version matches none.
-			string text = APP.BIOSVersion();
-			string a = text.Substring(0, Math.Min(3, text.Length));
-			switch (a)
+			string biosVersion = APP.BIOSVersion();
+			string prefix = biosVersion.Substring(0, Math.Min(3, biosVersion.Length));
+			switch (prefix)
 			{
 			case "X72":
 			case "X7C":

@@ -58,8 +58,8 @@ namespace WdtTool
 			}
 			else
 			{
-				string text = APP.Location();
-				Directory.SetCurrentDirectory(text + "/wdt");
+				string location = APP.Location();
+				Directory.SetCurrentDirectory(location + "/wdt");
 				// Tries interfaces 1 through 4 and stops at the first whose Vendor_ID and
 				// Product_ID match the arguments exactly, including case.
 				for (int i = 1; i < 5; i++)
@@ -160,11 +160,11 @@ namespace WdtTool
 					bool flag14 = wdt.VID == VID && wdt.PID == PID;
 					if (flag14)
 					{
-						Directory.SetCurrentDirectory(text);
+						Directory.SetCurrentDirectory(location);
 						return wdt;
 					}
 				}
-				Directory.SetCurrentDirectory(text);
+				Directory.SetCurrentDirectory(location);
 				// If nothing matches, the fields are empty.
 				result = new WdtInfo();
 			}

@@ -27,7 +27,7 @@ namespace WdtTool
 			this.Output = "";
 			this.Result = "";
 			// Probing happens in the constructor, so creating an instance always launches the
-			// utility. If wdt\wdt_ct.exe is missing, every field stays empty.
+			// utility. If wdt/wdt_ct.exe is missing, every field stays empty.
 			this.ExecWdt("-s");
 			if (this.Output != "")
 			{
@@ -398,10 +398,10 @@ namespace WdtTool
 			}
 			else
 			{
-				string text = APP.Location();
+				string location = APP.Location();
 				// The utility is started by bare file name, so the working directory must be its
 				// folder. The previous directory is restored after exit.
-				Directory.SetCurrentDirectory(text + "/wdt");
+				Directory.SetCurrentDirectory(location + "/wdt");
 				Thread.Sleep(1000);
 				Process process = new Process
 				{
@@ -422,7 +422,7 @@ namespace WdtTool
 				this.Output = process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
 				process.Dispose();
-				Directory.SetCurrentDirectory(text);
+				Directory.SetCurrentDirectory(location);
 				result = this.Output;
 			}
 			return result;
@@ -436,14 +436,14 @@ namespace WdtTool
 		{
 			string keyName = "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
 			List<string> list = WdtProbe.SubKeyList(keyName);
-			foreach (string text in list)
+			foreach (string subKeyName in list)
 			{
-				WdtProbe.ValueNamesList(keyName + "\\" + text);
-				string text2 = WdtProbe.ValueString(keyName + "\\" + text, "DisplayName");
-				bool flag = text2.IndexOf("C++ 2008 Redistributable") >= 0;
+				WdtProbe.ValueNamesList(keyName + "\\" + subKeyName);
+				string displayName = WdtProbe.ValueString(keyName + "\\" + subKeyName, "DisplayName");
+				bool flag = displayName.IndexOf("C++ 2008 Redistributable") >= 0;
 				if (flag)
 				{
-					WdtProbe.ValueString(keyName + "\\" + text, "DisplayVersion");
+					WdtProbe.ValueString(keyName + "\\" + subKeyName, "DisplayVersion");
 					return true;
 				}
 			}
@@ -458,15 +458,14 @@ namespace WdtTool
 		{
 			string keyName = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall";
 			List<string> list = WdtProbe.SubKeyList(keyName);
-			foreach (string text in list)
+			foreach (string subKeyName in list)
 			{
-				WdtProbe.ValueNamesList(keyName + "\\" + text);
-				string text2 = WdtProbe.ValueString(keyName + "\\" + text, "DisplayName");
-				bool flag = text2.IndexOf("CoolTouch") >= 0;
+				WdtProbe.ValueNamesList(keyName + "\\" + subKeyName);
+				string displayName = WdtProbe.ValueString(keyName + "\\" + subKeyName, "DisplayName");
+				bool flag = displayName.IndexOf("CoolTouch") >= 0;
 				if (flag)
 				{
-					string text3 = WdtProbe.ValueString(keyName + "\\" + text, "DisplayVersion");
-					return text3;
+					return WdtProbe.ValueString(keyName + "\\" + subKeyName, "DisplayVersion");
 				}
 			}
 			return "not install";
