@@ -16,14 +16,7 @@ namespace WdtTool
 	{
 		public static string FileTitle()
 		{
-			return string.Format("{0} v{1}.{2}.{3}.{4}", new object[]
-			{
-				APP.Name(),
-				APP.FileInfo().FileMajorPart,
-				APP.FileInfo().FileMinorPart,
-				APP.FileInfo().FileBuildPart,
-				APP.FileInfo().FilePrivatePart
-			});
+			return string.Format("{0} v{1}.{2}.{3}.{4}", APP.Name(), APP.FileInfo().FileMajorPart, APP.FileInfo().FileMinorPart, APP.FileInfo().FileBuildPart, APP.FileInfo().FilePrivatePart);
 		}
 
 		public static string FileName()
