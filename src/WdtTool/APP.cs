@@ -16,7 +16,8 @@ namespace WdtTool
 	{
 		public static string FileTitle()
 		{
-			return string.Format("{0} v{1}.{2}.{3}.{4}", APP.Name(), APP.FileInfo().FileMajorPart, APP.FileInfo().FileMinorPart, APP.FileInfo().FileBuildPart, APP.FileInfo().FilePrivatePart);
+			FileVersionInfo fileInfo = APP.FileInfo();
+			return string.Format("{0} v{1}.{2}.{3}.{4}", APP.Name(), fileInfo.FileMajorPart, fileInfo.FileMinorPart, fileInfo.FileBuildPart, fileInfo.FilePrivatePart);
 		}
 
 		public static string FileName()
